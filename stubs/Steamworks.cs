@@ -1,5 +1,5 @@
-// Stand-in for the Steam client behind Facepunch.Steamworks, which NuGet doesn't serve and which
-// needs Steam running: a client in memory, with only the members that this project calls.
+// Stand-in for the Steam client behind Facepunch.Steamworks: a client in memory, with only the
+// members that this project calls.
 using System;
 using System.Collections.Generic;
 
@@ -12,9 +12,6 @@ namespace Steamworks
     {
         public static bool IsValid { get; private set; }
 
-        /// <summary>
-        /// Stands for the game not having been started through Steam.
-        /// </summary>
         public static bool NotStartedThroughSteam { get; set; }
 
         public static void Init(uint appid, bool asyncCallbacks)

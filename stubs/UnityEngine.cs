@@ -1,13 +1,11 @@
-// Stand-in for the Unity engine, which can't be had outside Unity: only the members that this
-// project calls, enough for its scripts to run from a plain .NET program.
+// Stand-in for the Unity engine: only the members that this project calls.
 using System;
 using System.Reflection;
 
 namespace UnityEngine
 {
     /// <summary>
-    /// Base of a script. SendMessage calls a method of the object by name, as the engine calls
-    /// Update each frame and OnApplicationQuit at exit.
+    /// Base of a script; SendMessage calls one of its methods by name, as the engine does.
     /// </summary>
     public class MonoBehaviour
     {

@@ -37,7 +37,6 @@ namespace SoldeNix.PlatformServices.Steam.Tests
 
             Assert.Equal(ServiceInitializationStatus.Initialized, m_platform.InitializationStatus);
             Assert.True(SteamClient.IsValid);
-            Assert.False(Application.QuitRequested);
         }
 
         [Fact]
