@@ -129,7 +129,7 @@ namespace SoldeNix.PlatformServices.Steam
                 case "ukrainian":
                     return "uk";
                 case "vietnamese":
-                    return "vn";
+                    return "vi";
                 default:
                     return "en";
             }
