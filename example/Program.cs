@@ -28,9 +28,9 @@ Console.WriteLine("language: " + platform.GetLanguage());
 
 for (int i = 2; i < args.Length; i++)
 {
-    string answer = "no answer";
+    string answer = null;
     platform.GetAchievement(null, args[i], (result, achievement) =>
-        answer = result + " " + ((Achievement)achievement).SteamworksAchievement.Identifier);
+        answer = result + " " + ((Achievement)achievement)?.SteamworksAchievement.Identifier);
     Console.WriteLine(args[i] + ": " + answer);
 }
 

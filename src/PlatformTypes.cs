@@ -19,7 +19,8 @@ namespace SoldeNix.PlatformServices
     /// </summary>
     public enum AchievementResult
     {
-        Success
+        Success,
+        Failed
     }
 
     /// <summary>

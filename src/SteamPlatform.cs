@@ -160,11 +160,12 @@ namespace SoldeNix.PlatformServices.Steam
             if (!SteamClient.IsValid)
             {
                Debug.Log("Error Updating achievement, Steam is not Running");
+                callback?.Invoke(AchievementResult.Failed, null);
                 return;
             }
 
             // Returns the first achievement whose identifier matches. If none matches, or the
-            // client is not valid, the callback is never invoked.
+            // client is not valid, the callback gets Failed.
             foreach (Steamworks.Data.Achievement steamworksAchievement in SteamUserStats.Achievements)
             {
                 if (steamworksAchievement.Identifier != achievementID)
@@ -176,6 +177,8 @@ namespace SoldeNix.PlatformServices.Steam
                 callback?.Invoke(AchievementResult.Success, wrapper);
                 return;
             }
+
+            callback?.Invoke(AchievementResult.Failed, null);
         }
 
         public void ResetAllAchievements()

@@ -73,17 +73,17 @@ namespace SoldeNix.PlatformServices.Steam.Tests
         }
 
         [Fact]
-        public void GetAchievementAnswersOnlyForAKnownIDWhileSteamIsValid()
+        public void GetAchievementFindsOnlyAKnownIDWhileSteamIsValid()
         {
             var wanted = new Steamworks.Data.Achievement("ACH_B");
             SteamUserStats.Achievements.Add(new Steamworks.Data.Achievement("ACH_A"));
             SteamUserStats.Achievements.Add(wanted);
-            int answers = 0;
+            string answers = "";
             OnAchievementGet callback = (result, achievement) =>
             {
-                answers++;
-                Assert.Equal(AchievementResult.Success, result);
-                Assert.Same(wanted, ((Achievement)achievement).SteamworksAchievement);
+                answers += result + " ";
+                Assert.Same(result == AchievementResult.Success ? wanted : null,
+                    ((Achievement)achievement)?.SteamworksAchievement);
             };
 
             m_platform.GetAchievement(null, "ACH_B", callback);
@@ -91,7 +91,7 @@ namespace SoldeNix.PlatformServices.Steam.Tests
             m_platform.GetAchievement(null, "ACH_UNKNOWN", callback);
             m_platform.GetAchievement(null, "ACH_B", callback);
 
-            Assert.Equal(1, answers);
+            Assert.Equal("Failed Failed Success ", answers);
         }
 
         [Fact]
