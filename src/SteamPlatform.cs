@@ -44,11 +44,11 @@ namespace SoldeNix.PlatformServices.Steam
                 SteamClient.Init(SteamAppID, true);
                 InitializationStatus = ServiceInitializationStatus.Initialized;
             }
-            catch (System.Exception exep)
+            catch (System.Exception exception)
             {
                 InitializationStatus = ServiceInitializationStatus.Failed;
                 Debug.Log("Steam client failed to init!");
-                Debug.Log(exep.ToString());
+                Debug.Log(exception.ToString());
             }
 
             // True when the game was not started through the Steam client; Steam then relaunches
