@@ -173,8 +173,7 @@ namespace SoldeNix.PlatformServices.Steam
                     continue;
                 }
 
-                var wrapper = new Achievement(steamworksAchievement);
-                callback?.Invoke(AchievementResult.Success, wrapper);
+                callback?.Invoke(AchievementResult.Success, new Achievement(steamworksAchievement));
                 return;
             }
 
