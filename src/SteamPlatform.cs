@@ -4,13 +4,6 @@ using SoldeNix.ServiceLocator;
 using Steamworks;
 using Steamworks.Data;
 using UnityEngine;
-using Achievement = SoldeNix.PlatformServices.Steam.Achievement;
-using AchievementResult = SoldeNix.PlatformServices.AchievementResult;
-using IAchievement = SoldeNix.PlatformServices.IAchievement;
-using IUser = SoldeNix.PlatformServices.IUser;
-using OnAchievementGet = SoldeNix.PlatformServices.OnAchievementGet;
-using OnCreateStorage = SoldeNix.PlatformServices.OnCreateStorage;
-using StorageResult = SoldeNix.PlatformServices.StorageResult;
 
 namespace SoldeNix.PlatformServices.Steam
 {
